@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public enum RATIO_TYPE
+{
+	WIDTH,
+	HEIGHT
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class GameAbstruct : MonoBehaviour
+{
+
+	public GameObject GetRaycastObj(Camera c, Vector2 pos)
+	{
+		RaycastHit hit = new RaycastHit();
+		var ray = c.ScreenPointToRay(pos);
+		if (Physics.Raycast(ray, out hit))
+		{
+			GameObject obj = hit.collider.gameObject;
+			return obj;
+		}
+		return null;
+	}
+
+}
