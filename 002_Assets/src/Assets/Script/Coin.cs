@@ -22,7 +22,7 @@ public class Coin : GameAbstruct {
         //回転ｶｳﾝﾄ
         public int count = 0;
 
-        public override void Start() {
+        public virtual void Start() {
 
             if(Application.systemLanguage == SystemLanguage.Japanese){
 
@@ -54,7 +54,7 @@ public class Coin : GameAbstruct {
             }
         }
 
-        public override void Update() {
+        public virtual void Update() {
         if(running) {
             if(!game_main.ENDING && Data.prefix == string.Empty)
             {
@@ -79,7 +79,7 @@ public class Coin : GameAbstruct {
         }
     }
 
-    public override void TouchEvent() {
+    public virtual void TouchEvent() {
 
         if(Input.GetMouseButtonDown(0)) {
 
@@ -97,7 +97,7 @@ public class Coin : GameAbstruct {
         }
     }
 
-    public override void Charge(int charge_max) {
+    public virtual void Charge(int charge_max) {
 
         state = FOOD_STATE.CHARGE;
         time = System.DateTime.Now.Ticks;

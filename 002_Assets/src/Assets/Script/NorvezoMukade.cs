@@ -66,7 +66,7 @@ public class NorvezoMukade : Norvezo {
         }
     }
 
-    public override IEnumerator Hide() {
+    public virtual IEnumerator Hide() {
 
         //不可視判定の解除まで待つ
         yield return new WaitForSeconds(Random.Range(1, 3));
@@ -100,7 +100,7 @@ public class NorvezoMukade : Norvezo {
         ChangeDir (t);
     }
 
-    public override void ChangeScale(SCALE type) {
+    public virtual void ChangeScale(SCALE type) {
         return;
     }
 }

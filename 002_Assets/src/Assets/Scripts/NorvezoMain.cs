@@ -87,13 +87,13 @@ public class NorvezoMain : Norvezo {
 	}
 
 	// セフの番号を取得
-	public override int GetSeIndex() {
+	public virtual int GetSeIndex() {
 		if ( Data.norvezo_type != 0 ) return Data.LEVEL_ALL_MAX + Data.norvezo_type - 1;
 		return level;
 	}
 	
 	// ダメージあたえる
-	public override IEnumerator DoDamage() {
+	public virtual IEnumerator DoDamage() {
 		if ( transform.renderer.material.mainTexture != Textures.norvezo_attack_2 &&
 					transform.renderer.material.mainTexture != Textures.norvezo_attack_2 ) {
 			Textures.ChangeSpeech( speech.transform.GetChild( 0 ).gameObject, state );
@@ -138,7 +138,7 @@ public class NorvezoMain : Norvezo {
 	}
 	
 	// 食べる
-	public override IEnumerator DoMix( Norvezo food ) {
+	public virtual IEnumerator DoMix( Norvezo food ) {
 		if ( level == 8 || food.state == STATE.DOWN ) {
 			if ( transform.renderer.material.mainTexture != Textures.norvezo_mix_1 &&
 						transform.renderer.material.mainTexture != Textures.norvezo_mix_2 ) {
@@ -338,7 +338,7 @@ public class NorvezoMain : Norvezo {
 	}
 
 	// たべれるかチェック
-	public override bool Attack( Norvezo food ) {
+	public virtual bool Attack( Norvezo food ) {
 		if ( food.state != STATE.DAMAGE && state != STATE.LEVEL_UP && food.state != STATE.DOWN && state != STATE.MIX ) {
 			if ( CheckAttackFood( food )) {
 				SetAttackFood( food );
@@ -351,7 +351,7 @@ public class NorvezoMain : Norvezo {
 	}
 
 	// 食べれるかチェック
-	public override bool Mix( Norvezo food ) {
+	public virtual bool Mix( Norvezo food ) {
 		if ( food.state != STATE.MIX && state != STATE.LEVEL_UP && food.state != STATE.DAMAGE && state != STATE.ATTACK ) {
 			if ( food.gameObject.name == "norvezo" && level != 8 && level != 9 && level != 10 || food.gameObject.name == "norvezo_god" && level == 8 ||
 						food.gameObject.name == "norvezo_angel" && ( level == 9 || level == 10 ) ||
@@ -402,7 +402,7 @@ public class NorvezoMain : Norvezo {
 	}
 	
 	// 食べてるかチェック
-	public override bool CheckAttackFood( Norvezo food ) {
+	public virtual bool CheckAttackFood( Norvezo food ) {
 		for ( int i=0; i<next_food.Length && next_food[i] != null; i++ ) {
 			if ( next_food[i] == food ) return false;
 		}
@@ -410,7 +410,7 @@ public class NorvezoMain : Norvezo {
 	}
 	
 	// にくをセット
-	public override void SetAttackFood( Norvezo food ) {
+	public virtual void SetAttackFood( Norvezo food ) {
 		if ( current_food == null ) {
 			if ( next_food[0] == null ) {
 				current_food	= food;
@@ -434,7 +434,7 @@ public class NorvezoMain : Norvezo {
 	}
 	
 	// にくをセット
-	public override void SetNextAttackFood() {
+	public virtual void SetNextAttackFood() {
 		current_food	= next_food[0];
 		next_food[0]	= null;
 		int	i;
@@ -445,7 +445,7 @@ public class NorvezoMain : Norvezo {
 		if ( current_food != null ) target	= current_food.transform.position;
 	}
 
-	public override IEnumerator LevelUp( int rare_already ) {
+	public virtual IEnumerator LevelUp( int rare_already ) {
 		if ( state != STATE.LEVEL_UP ) {
 			state	= STATE.LEVEL_UP;
 			StartCoroutine( am.game_main.StopBGM());
@@ -635,7 +635,7 @@ public class NorvezoMain : Norvezo {
 	}
 	
 	// ラスト・エンディング
-	public override IEnumerator LastLevelUp( int _level ) {
+	public virtual IEnumerator LastLevelUp( int _level ) {
 		if ( state != STATE.NONE ) {
 			Debug.Log( _level );
 			Textures.StopGodFight();
@@ -760,7 +760,7 @@ public class NorvezoMain : Norvezo {
 	}
 	
 	// 点滅させる
-	public override IEnumerator Blink() {
+	public virtual IEnumerator Blink() {
 		float	time	= 0.1f;
 		gameObject.renderer.material.color	= new Color( 1, 1, 1, 0.5f );
 		yield return new WaitForSeconds( time );
@@ -780,7 +780,7 @@ public class NorvezoMain : Norvezo {
 	}
 	
 	// アルパカビーム
-	public override void Beam() {
+	public virtual void Beam() {
 		if ( state == STATE.MOVE || state == STATE.STAY ) {
 			beam.Play();
 			am.game_main.PlayAttack();
@@ -789,7 +789,7 @@ public class NorvezoMain : Norvezo {
 	}
 	
 	// パワービーム
-	public override IEnumerator PowerBeam() {
+	public virtual IEnumerator PowerBeam() {
 		if ( state != STATE.NONE ) {
 			state		= STATE.NONE;
 			power_up.Play();
@@ -808,7 +808,7 @@ public class NorvezoMain : Norvezo {
 		return pos;
 	}
 
-	public override IEnumerator DoLastTouch() {
+	public virtual IEnumerator DoLastTouch() {
 		Textures.StopLastQuery();
 		yield return new WaitForSeconds( 0.5f );
 		if ( last_query == Data.LAST_GOD ) {

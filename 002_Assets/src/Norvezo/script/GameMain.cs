@@ -35,7 +35,7 @@ public class GameMain: GameAbstruct{
 		review_click_count = new int[3];	
 	}
 
-	public override void Start()
+	public virtual void Start()
 	{
 		if(Data.level != 9 && Data.level != 10)
 		{
@@ -94,7 +94,7 @@ public class GameMain: GameAbstruct{
 		}	
 	}
 	
-	public override void Resume(bool first)
+	public virtual void Resume(bool first)
 	{
 		if(first)
 		{
@@ -131,7 +131,7 @@ public class GameMain: GameAbstruct{
 		running = true;
 	}
 	
-	public override void Update()
+	public virtual void Update()
 	{
 		if(running)
 		{
@@ -146,7 +146,7 @@ public class GameMain: GameAbstruct{
 		}
 	}
 	
-	public override IEnumerator TouchEvent()
+	public virtual IEnumerator TouchEvent()
 	{
 		bool @do = true;
 		Vector3 pos;
@@ -501,7 +501,7 @@ public class GameMain: GameAbstruct{
 		}
 	}
 	
-	public override void TouchedGiraffeInfo()
+	public virtual void TouchedGiraffeInfo()
 	{
 		if(Input.GetMouseButtonDown(0))
 		{
@@ -551,7 +551,7 @@ public class GameMain: GameAbstruct{
 		}
 	}
 	
-	public override IEnumerator ChkScreenShotAndTweet(string path)
+	public virtual IEnumerator ChkScreenShotAndTweet(string path)
 	{
 		bool @do = true;
 		bool file_exists = false;
@@ -582,7 +582,7 @@ public class GameMain: GameAbstruct{
 		}
 	}
 	
-	public override void PlayAttack()
+	public virtual void PlayAttack()
 	{
 		if(Data.volume_off == Data.NO)
 		{
@@ -592,7 +592,7 @@ public class GameMain: GameAbstruct{
 		}
 	}
 	
-	public override void PlayMix()
+	public virtual void PlayMix()
 	{
 		if(Data.volume_off == Data.NO)
 		{
@@ -612,7 +612,7 @@ public class GameMain: GameAbstruct{
 		}
 	}
 	
-	public override void PlayClick()
+	public virtual void PlayClick()
 	{
 		if(Data.volume_off == Data.NO)
 		{
@@ -620,7 +620,7 @@ public class GameMain: GameAbstruct{
 		}
 	}
 	
-	public override IEnumerator PlayBGM()
+	public virtual IEnumerator PlayBGM()
 	{
 		if(Data.volume_off == Data.NO)
 		{
@@ -644,7 +644,7 @@ public class GameMain: GameAbstruct{
 		}
 	}
 
-	public override IEnumerator StopBGM()
+	public virtual IEnumerator StopBGM()
 	{
 		bgm.audio.volume = 0.9f;
 		yield return new WaitForSeconds(0.1f);
@@ -665,7 +665,7 @@ public class GameMain: GameAbstruct{
 		bgm.audio.volume = 1;
 	}
 	
-	public override IEnumerator ShowLastStage(int _level)
+	public virtual IEnumerator ShowLastStage(int _level)
 	{
 		if(_level == Data.LAST_CHAOS)
 		{
@@ -726,12 +726,12 @@ public class GameMain: GameAbstruct{
 		StartCoroutine(ending.EndingStart());
 	}
 	
-	public override bool CheckReview()
+	public virtual bool CheckReview()
 	{
 		return Data.review_no == Data.NO && (Data.game_turn > 0 || Data.level > 1);
 	}
 	
-	public override void OnGUI()
+	public virtual void OnGUI()
 	{
 		bool b = true;
 		

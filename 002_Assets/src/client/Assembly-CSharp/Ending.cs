@@ -33,7 +33,7 @@ public class Ending : MonoBehaviour
 
 	public IEnumerator EndingStart()
 	{
-		last_level = Data.level;
+		this.last_level = Data.level;
 		last_norvezo_type = Data.norvezo_type;
 		Data.norvezo_type = 0;
 		running = true;

@@ -37,7 +37,7 @@ public class NorvezoGod : NorvezoMain {
 		base.Update();
 	}
 	
-	public override void Resume(bool chime){//부활조건 충족
+	public virtual void Resume(bool chime){//부활조건 충족
 		Appear();
 		transform.position = appear_target.position;
 		float z = GetZ();
@@ -103,7 +103,7 @@ public class NorvezoGod : NorvezoMain {
 		else                      t.renderer.material.mainTexture = Textures.norvezo_oth_1_walk_2;
 	}
 	
-	public override void Appear(){//부활 시작
+	public virtual void Appear(){//부활 시작
 		renderer.enabled = true;
 		gameObject.layer = 0;
 		ChangeDir(appear_target.position);
@@ -157,7 +157,7 @@ public class NorvezoGod : NorvezoMain {
 	public override void ChangeScale(Norvezo.SCALE type, int rare){
 	}
 	
-	public override IEnumerator ChimeRing(){
+	public virtual IEnumerator ChimeRing(){
 		chime = true;
 		while(chime){
 			if(Data.volume_off==Data.NO)am.audio.Play();
@@ -165,6 +165,6 @@ public class NorvezoGod : NorvezoMain {
 		}
 	}
 	
-	public override void Main() {
+	public virtual void Main() {
 	}
 }

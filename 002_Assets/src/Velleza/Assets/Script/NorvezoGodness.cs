@@ -150,7 +150,7 @@ public class NorvezoGodness : Norvezo {
 		}
 	}
 	
-	public override IEnumerator Blink(){
+	public virtual IEnumerator Blink(){
 		float time = 0.1f;
 		gameObject.renderer.material.color = new Color(1, 1, 1, 0.5f);
 		yield return new WaitForSeconds(time);
@@ -162,11 +162,11 @@ public class NorvezoGodness : Norvezo {
 		yield return new WaitForSeconds(time);
 	}
 	
-	public override void Attack(){
+	public virtual void Attack(){
 		parts.renderer.enabled = true;
 	}
 	
-	public override void Appear(){//부활 시작
+	public virtual void Appear(){//부활 시작
 		print("Appear");
 		renderer.enabled = true;
 		gameObject.layer = 0;
@@ -182,7 +182,7 @@ public class NorvezoGodness : Norvezo {
 		appear = true;
 	}
 	
-	public override IEnumerator Beam(){
+	public virtual IEnumerator Beam(){
 		parts.transform.renderer.enabled = true;
 		beam.Play();
 		yield return new WaitForSeconds(0.5f);

@@ -46,7 +46,7 @@ public class NorvezoHuman : Norvezo {
 		else                      t.renderer.material.mainTexture = Textures.norvezo_oth_1_walk_2;
 	}
 	
-	public override void ChangeScale(SCALE type){
+	public virtual void ChangeScale(SCALE type){
 		if(type==SCALE.DOWN)transform.localScale = scale_down;
 		else                transform.localScale = scale_default;
 	}
