@@ -63,6 +63,12 @@ public class GameMain: GameAbstruct{
 		
 		Resume(true);
 		
+		if(PlayerPrefs.GetInt(".HELP") != GameHelp.HELP_ENABLED)
+		{
+			running = false;
+			help.Open(this);
+		}
+		
 		if(PlayerPrefs.GetInt(".GAME_FIRST") == 0)
 		{
 			Textures.GameFirst();
