@@ -45,6 +45,7 @@ public class Manager : MonoBehaviour {
 
 		// 戻るキー対応
 		this.BackKey();
+		this.UpdateOrientation();
 	}
 
 	// 画面サイズチェック
