@@ -255,6 +255,7 @@ public static class Data
 			if( Data.item_enabled[Data.item_pos] != Data.YES &&
 				Data.coin_count >= Data.NEED_COIN_COUNT[Data.item_pos] ) {
 				Data.coin_count = 0;
+				PlayerPrefs.SetInt(".COIN_COUNT", Data.coin_count);
 				Data.item_enabled[Data.item_pos] = Data.YES;
 				PlayerPrefs.SetInt(".ITEM_ENABLED_" + Data.item_pos, Data.YES );
 				if( Data.item_pos < Data.ITEM_MAX - 1 ) {
