@@ -42,11 +42,12 @@ public class Game
 	}
 
 	// The game's rules alone, on this save (Data.Init as Manager.Awake calls it).
-	public Game Rules()
+	public Game Rules(SystemLanguage language = SystemLanguage.Japanese)
 	{
 		ResetStatics();
 		Player.Reset();
 		Player.DataPath = data;
+		Player.Language = language;
 		Data.Init();
 		return this;
 	}
@@ -92,12 +93,42 @@ public class Game
 
 	public void Tap(GuiUtils gui) => Tap(gui.rect);
 
-	// Taps an object at the centre of its box on the screen.
+	// Taps an object at a point of its box where nothing nearer covers it.
 	public void Tap(Component c)
 	{
-		var p = Camera.main.WorldToScreenPoint(c.transform.position);
-		Tap(p.x, Screen.height - p.y);
+		Vector3 p = c.transform.position, s = c.transform.localScale;
+		for (float dx = -0.4f; dx <= 0.4f; dx += 0.1f)
+			for (float dy = -0.4f; dy <= 0.4f; dy += 0.1f)
+			{
+				var q = Camera.main.WorldToScreenPoint(new Vector3(p.x + dx * Math.Abs(s.x), p.y + dy * Math.Abs(s.y), 0));
+				if (Physics.Raycast(Camera.main.ScreenPointToRay(q), out var hit) && hit.collider.gameObject == c.gameObject)
+				{
+					Tap(q.x, Screen.height - q.y);
+					return;
+				}
+			}
+		Assert.Fail(c.name + " can't be touched");
 	}
+
+	// Knocks a food down, then eats it, as a player does: a second tap once it lies down and the attack is over.
+	public void Eat(Norvezo food)
+	{
+		if (food.state != Norvezo.STATE.DOWN)
+		{
+			Until(() => food.state == Norvezo.STATE.MOVE || food.state == Norvezo.STATE.STAY, 10);
+			Tap(food);
+		}
+		Until(() => food.state == Norvezo.STATE.DOWN && norvezo.state != Norvezo.STATE.ATTACK, 10);
+		Tap(food);
+	}
+
+	// Saves in which these foods (angels) have charged and come at once, and the others charge for a minute.
+	public static (string, object)[] Ready(string kind, int count, params int[] ready) =>
+		Enumerable.Range(0, count).SelectMany(i => new (string, object)[] {
+			("." + kind + "_CHARGE_TIME_" + i, ready.Contains(i) ? 1 : DateTime.Now.Ticks),
+			("." + kind + "_CHARGE_LIMIT_" + i, ready.Contains(i) ? 0 : 600000000) }).ToArray();
+
+	public static (string, object)[] Foods(params int[] ready) => Ready("FOOD", 10, ready.Length > 0 ? ready : Enumerable.Range(0, 10).ToArray());
 
 	public bool Drawn(string texture) => Player.Draws.Any(d => d.texture.name == texture);
 
