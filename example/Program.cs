@@ -2,6 +2,7 @@
 // on standard input, one a line: tap X Y (pixels from the top-left), back, wait S, screen, resize W H, quit.
 using System;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using UnityEngine;
 using UnityStandIn;
@@ -49,14 +50,15 @@ public static class Program
 		}
 	}
 
-	// What the last frame showed: the GUI's draws, then each visible object, in pixels from the top-left.
+	// What the last frame showed: the GUI's draws, then each visible object from the farthest to the nearest (a tap
+	// touches the nearest), in pixels from the top-left.
 	public static void Print()
 	{
 		foreach (var d in Player.Draws)
 			Console.WriteLine($"gui {d.texture.name} {Box(d.rect.xMin, d.rect.yMin, d.rect.width, d.rect.height)}"
 				+ (d.color.a < 1 || d.color.r < 1 ? " " + d.color : ""));
 		var camera = Camera.main;
-		foreach (var o in Player.Objects)
+		foreach (var o in Player.Objects.OrderByDescending(o => o.transform.position.z))
 		{
 			var r = o.renderer;
 			if (r == null || !r.enabled || !o.activeInHierarchy) continue;
