@@ -38,20 +38,22 @@ namespace UnityEngine
 		{
 			var source = original as GameObject ?? ((Component)original).gameObject;
 			var map = new Dictionary<Object, Object>();
-			var copy = Clone(source, map);
+			var copy = Clone(source, null, map);
 			copy.name = source.name + "(Clone)";
-			if (place != null) { copy.transform.position = place.Value.Item1; copy.transform.rotation = place.Value.Item2; }
+			copy.transform.position = place?.Item1 ?? source.transform.position;
+			copy.transform.rotation = place?.Item2 ?? source.transform.rotation;
 			foreach (var pair in map) if (pair.Value is MonoBehaviour b) Remap(b, map);
 			foreach (var pair in map)
 				if (pair.Value is MonoBehaviour b && b.gameObject.activeInHierarchy) { b.awoken = true; UnityStandIn.Player.Call(b, "Awake"); }
 			return map[original];
 		}
 
-		static GameObject Clone(GameObject source, Dictionary<Object, Object> map)
+		static GameObject Clone(GameObject source, Transform parent, Dictionary<Object, Object> map)
 		{
 			var copy = new GameObject(source.name) { layer = source.layer, active = source.active };
 			map[source] = copy;
 			map[source.transform] = copy.transform;
+			copy.transform.parent = parent;
 			copy.transform.localPosition = source.transform.localPosition;
 			copy.transform.localScale = source.transform.localScale;
 			copy.transform.localEulerAngles = source.transform.localEulerAngles;
@@ -65,7 +67,7 @@ namespace UnityEngine
 				map[c] = cc;
 			}
 			foreach (var child in source.transform.children.ToArray())
-				Clone(child.gameObject, map).transform.parent = copy.transform;
+				Clone(child.gameObject, copy.transform, map);
 			return copy;
 		}
 

@@ -27,7 +27,6 @@ namespace UnityStandIn
 		public static IReadOnlyList<(Texture texture, Rect rect, Color color)> Draws => draws;
 		// Application.Quit was called.
 		public static bool Quit => quit;
-		public static double Clock => clock;
 
 		public static RuntimePlatform Platform { set => Application.platform = value; }
 		public static SystemLanguage Language { set => Application.systemLanguage = value; }

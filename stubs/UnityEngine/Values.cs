@@ -31,7 +31,6 @@ namespace UnityEngine
 		public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
 		public override bool Equals(object o) => o is Vector3 v && this == v;
 		public override int GetHashCode() => (x, y, z).GetHashCode();
-		public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
 
 		public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 
@@ -70,8 +69,6 @@ namespace UnityEngine
 		public float yMin => y;
 
 		public bool Contains(Vector2 point) => point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
-
-		public override string ToString() => $"(x:{x:F0}, y:{y:F0}, width:{width:F0}, height:{height:F0})";
 	}
 
 	public struct Ray
