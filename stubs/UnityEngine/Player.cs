@@ -82,11 +82,13 @@ namespace UnityStandIn
 				if (b.awoken && !b.started && b.gameObject.activeInHierarchy) { b.started = true; Call(b, "Start"); }
 			foreach (var b in Scripts())
 				if (b.started && b.gameObject.activeInHierarchy) Call(b, "Update");
-			foreach (var c in coroutines.ToArray())
+			var waiting = coroutines.ToArray();
+			coroutines.Clear();
+			foreach (var c in waiting)
 			{
-				int i = coroutines.IndexOf(c);
-				if (!c.owner.gameObject.activeInHierarchy || c.owner.destroyed) coroutines.RemoveAt(i);
-				else if (clock + 1e-6 >= c.wake) { coroutines.RemoveAt(i); Step(c.owner, c.routine); }
+				if (!c.owner.gameObject.activeInHierarchy || c.owner.destroyed) continue;
+				if (clock + 1e-6 >= c.wake) Step(c.owner, c.routine);
+				else coroutines.Add(c);
 			}
 			draws.Clear();
 			GUI.color = new Color(1, 1, 1, 1);
