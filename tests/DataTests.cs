@@ -17,6 +17,7 @@ public class DataTests
 		Assert.Equal(2, Data.exp);
 		Assert.Equal(1, PlayerPrefs.GetInt(".NORVEZO_LEVEL"));
 		Assert.Equal(2, PlayerPrefs.GetInt(".NORVEZO_EXP"));
+		Assert.Equal(Data.LEVEL_EXP[1] + 2, PlayerPrefs.GetInt(".NORVEZO_TOTAL_EXP"));
 		Assert.Equal(Data.LEVEL_EXP[2], Data.GetNextExp());
 	}
 

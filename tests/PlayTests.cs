@@ -92,6 +92,8 @@ public class PlayTests
 	public void AtLevel10AngelsFillThePowerThatCallsTheGoddessWhosePowerBeamsBringHerDown()
 	{
 		var g = new Game().Save(Foods()).Save(Ready("ANGEL", 6, 0)).Save((".NORVEZO_LEVEL", 10), (".POWER", 55), (".GOD_HP", 30)).Start("--help");
+		Assert.Equal(GuiResources.power_gauge.LIMIT_WIDTH * 55 / 60, GuiResources.power_gauge.rect_gauge.width, 2);
+		Assert.Equal(GuiResources.god_gauge.LIMIT_WIDTH * 30 / 300, GuiResources.god_gauge.rect_gauge.width, 2);
 		g.Eat(g.am.norvezo_angel[0]);
 		g.Until(() => Data.power == Data.POWER_MAX);
 		Assert.Equal(Data.YES, Data.god_enable);

@@ -20,7 +20,8 @@ public class StartTests
 		Assert.True(g.main.bgm.audio.isPlaying);
 		string charged = g.Pref(".FOOD_CHARGE_TIME_0");
 
-		g.Start("--help");
+		g.Save((".NORVEZO_EXP", 15)).Start("--help");
+		Assert.Equal(GuiResources.energy_gauge.LIMIT_WIDTH / 2, GuiResources.energy_gauge.rect_gauge.width, 2);
 		g.Wait(1);
 		Assert.False(g.Drawn("img/game_desc"));
 		Assert.Equal(charged, g.am.food_time[0].ToString());

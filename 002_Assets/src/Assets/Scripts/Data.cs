@@ -300,8 +300,8 @@ public static class Data
 			
 			PlayerPrefs.SetInt(".NORVEZO_EXP", Data.exp );
 			
-			if( Data.total_exp + Data.exp <= Data.EXP_MAX ) {
-				Data.total_exp += Data.exp;
+			if( Data.total_exp + exp <= Data.EXP_MAX ) {
+				Data.total_exp += exp;
 			}
 			else {
 				Data.total_exp = Data.EXP_MAX;

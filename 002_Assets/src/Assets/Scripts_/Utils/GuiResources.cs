@@ -428,7 +428,7 @@ public static class GuiResources {
         size = Size.GetRectByWidth( 178 , 26 );
         float y = energy_str.rect.yMin + energy_str.rect.height;
         float x = pad;
-        int s = cur / gauge_max;
+        float s = (float)cur / gauge_max;
         energy_gauge = new GuiUtilsGauge (
             x , y ,
             size.w , size.h ,
@@ -1202,7 +1202,7 @@ public static class GuiResources {
         size = Size.GetRectByWidth ( 106.8f , 26 );
         y = power_str.rect.yMin + power_str.rect.height - pad * 0.2f;
         x = pad ;
-        int p = cur / gauge_max;
+        float p = (float)cur / gauge_max;
         power_gauge = new GuiUtilsGauge(
             x , y ,
             size.w , size.h ,
@@ -1230,7 +1230,7 @@ public static class GuiResources {
         
         // パワーゲージ
         y = god_str.rect.yMin + god_str.rect.height - pad * 0.2f;
-        int g = cur / gauge_max;
+        float g = (float)cur / gauge_max;
         god_gauge = new GuiUtilsGauge(
             x , y , 
             n_size.w , n_size.h ,
