@@ -18,14 +18,12 @@ public class Ending : MonoBehaviour
 	{
 		if (running) {
 			float x = norvezo.transform.position.x;
-			Vector3 _v = Camera.main.transform.position;
-			Vector3 temp_v = _v;
+			Vector3 temp_v = Camera.main.transform.position;
 			temp_v.x = x;
 			Camera.main.transform.position = temp_v;
 		
 			float y = norvezo.transform.position.y;
-			Vector3 _v2 = Camera.main.transform.position;
-			Vector3 temp_v2 = _v2;
+			Vector3 temp_v2 = Camera.main.transform.position;
 			temp_v2.y = y;
 			Camera.main.transform.position = temp_v2;
 		}

@@ -9,8 +9,7 @@ public class GameAbstruct : MonoBehaviour
 		var ray = c.ScreenPointToRay(pos);
 		if (Physics.Raycast(ray, out hit))
 		{
-			GameObject obj = hit.collider.gameObject;
-			return obj;
+			return hit.collider.gameObject;
 		}
 		return null;
 	}

@@ -154,7 +154,6 @@ public class GameMain: GameAbstruct{
 	
 	public virtual IEnumerator TouchEvent()
 	{
-		bool @do = true;
 		Vector3 pos;
 		
 		if(Input.GetMouseButtonUp(0))
@@ -252,7 +251,7 @@ public class GameMain: GameAbstruct{
 						string path = Application.persistentDataPath+"/"+file;
 						
 						bool file_exists = false;
-						if(System.IO.File.Exists(path) == @do)
+						if(System.IO.File.Exists(path))
 						{
 							Debug.Log("File exists");
 							file_exists = true;
@@ -287,7 +286,7 @@ public class GameMain: GameAbstruct{
 					yield break;
 				}
 				
-				if(GuiResources.reward_icon.rect.Contains(pos) && norvezo_manager.ChkVideoReward() == @do && reward_icon_enabled == @do)
+				if(GuiResources.reward_icon.rect.Contains(pos) && norvezo_manager.ChkVideoReward() && reward_icon_enabled)
 				{
 					if(norvezo_manager.norvezo.last_query == 0 && !review_desc && !reward_prompt_enabled)
 					{
@@ -399,7 +398,7 @@ public class GameMain: GameAbstruct{
 			else if(Input.GetMouseButtonDown(0))
 			{
 				pos = new Vector3(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-				if(reward_prompt_enabled == @do)
+				if(reward_prompt_enabled)
 				{
 					if(norvezo_manager.norvezo.last_query == 0)
 					{
@@ -559,12 +558,11 @@ public class GameMain: GameAbstruct{
 	
 	public virtual IEnumerator ChkScreenShotAndTweet(string path)
 	{
-		bool @do = true;
 		bool file_exists = false;
 		
 		for(int i = 0; i < 10; i++)
 		{
-			if(System.IO.File.Exists(path) == @do)
+			if(System.IO.File.Exists(path))
 			{
 				Debug.Log("ChkScreenShotAndTweet file exists");
 				file_exists = true;
@@ -580,7 +578,7 @@ public class GameMain: GameAbstruct{
 		
 		chk_screenshot = false;
 		
-		if(file_exists == @do)
+		if(file_exists)
 		{
 			string str = Data.GetTweetStr();
 			
@@ -739,8 +737,6 @@ public class GameMain: GameAbstruct{
 	
 	public virtual void OnGUI()
 	{
-		bool b = true;
-		
 		if(!ENDING)
 		{
 			if(GuiResources.energy_str != null)
@@ -762,13 +758,13 @@ public class GameMain: GameAbstruct{
 					
 					GuiResources.tweet.Draw(Textures.tweet);
 					
-					if(norvezo_manager.ChkVideoReward() == b)
+					if(norvezo_manager.ChkVideoReward())
 					{
-						if(reward_icon_enabled == b)
+						if(reward_icon_enabled)
 						{
 							GuiResources.reward_icon.Draw(Textures.reward_icon);
 						}
-						else if(reward_prompt_enabled == b)
+						else if(reward_prompt_enabled)
 						{
 							GuiResources.reward_prompt.Draw(Textures.reward_prompt);
 						}

@@ -24,12 +24,9 @@ public class NorvezoGod : NorvezoMain {
 			transform.position = Vector3.MoveTowards(transform.position, target, (1 * Time.deltaTime * 0.5f));
 			GetWalkTexture(transform);
 			float z = GetZ();
-			float z2 = z;
 			Vector3 v = transform.position;
-			float f;
-			v.z = f = z2;
-			Vector3 u;
-			transform.position = u = v;
+			v.z = z;
+			transform.position = v;
 			target.z = z;
 			if(transform.position==target)Run();
 			return;
@@ -42,10 +39,8 @@ public class NorvezoGod : NorvezoMain {
 		transform.position = appear_target.position;
 		float z = GetZ();
 		Vector3 v = transform.position;
-		float f;
-		v.z = f = z;
-		Vector3 u;
-		transform.position = u = v;
+		v.z = z;
+		transform.position = v;
 		if(chime){
 			Material back = this.back.renderer.material;
 			back.color = new Color(0.4f, 0.4f, 0.4f, 1);
@@ -57,12 +52,9 @@ public class NorvezoGod : NorvezoMain {
 	public override void OnAttack(){
 		transform.position = Vector3.MoveTowards(transform.position, target, 5 * Time.deltaTime);
 		float z = GetZ();
-		float z2 = z;
 		Vector3 v = transform.position;
-		float f;
-		v.z = f = z2;
-		Vector3 u;
-		transform.position = u = v;
+		v.z = z;
+		transform.position = v;
 		target.z = z;
 		float dist;
 		dist = Vector3.Distance(transform.position, target);
@@ -108,12 +100,9 @@ public class NorvezoGod : NorvezoMain {
 		gameObject.layer = 0;
 		ChangeDir(appear_target.position);
 		float z = GetZ();
-		float z2 = z;
 		Vector3 v = transform.position;
-		float f;
-		v.z = f = z2;
-		Vector3 u;
-		transform.position = u = v;
+		v.z = z;
+		transform.position = v;
 		target = appear_target.position;
 		appear = true;
 	}
@@ -122,12 +111,9 @@ public class NorvezoGod : NorvezoMain {
 		GetWalkTexture(transform);
 		transform.position = Vector3.MoveTowards(transform.position, target, WALK_SPEED[level] * Time.deltaTime * 0.5f);
 		float z = GetZ();
-		float z2 = z;
 		Vector3 v = transform.position;
-		float f;
-		v.z = f = z2;
-		Vector3 u;
-		transform.position = u = v;
+		v.z = z;
+		transform.position = v;
 		target.z = z;
 		float dist;
 		dist = Vector3.Distance(transform.position, target);

@@ -37,30 +37,22 @@ public class NorvezoGodness : Norvezo {
 	
 	public override void Update(){
 		float z;
-		float z2;
 		Vector3 v;
-		Vector3 v_1;
 		if(appear){
 			transform.position = Vector3.MoveTowards(transform.position, target, (1 * Time.deltaTime * 0.5f));
 			z = GetZ();
-			z2 = z;
 			v = transform.position;
-			float f_1;
-			v.z = f_1 = z2;
-			Vector3 u;
-			transform.position = u = v;
+			v.z = z;
+			transform.position = v;
 			target.z = z;
 			if(transform.position==target)Run();
 			return;
 		}else if(state==STATE.DOWN){
 			transform.position = Vector3.MoveTowards(transform.position, target, (1 * Time.deltaTime * 0.5f));
 			z = GetZ();
-			z2 = z;
-			v_1 = transform.position;
-			float f_1_1;
-			v_1.z = f_1_1 = z2;
-			Vector3 u_1;
-			transform.position = u_1 = v_1;
+			v = transform.position;
+			v.z = z;
+			transform.position = v;
 			target.z = z;
 			return;
 		}
@@ -77,12 +69,9 @@ public class NorvezoGodness : Norvezo {
 					transform.renderer.material.mainTexture = Textures.norvezo_god_down;
 					ChangeScale(SCALE.DOWN, 0);
 					ChangeDir(target);
-					float f = transform.position.y - 0.5f;
 					Vector3 v = transform.position;
-					float f_1;
-					v.y = f_1 = f;
-					Vector3 u;
-					transform.position = u = v;
+					v.y -= 0.5f;
+					transform.position = v;
 					target = down_target;
 					Debug.Log("ANGEL STOP");
 					am.AngelStop();
@@ -98,12 +87,9 @@ public class NorvezoGodness : Norvezo {
 				transform.renderer.material.mainTexture = Textures.norvezo_god_down;
 				ChangeScale(SCALE.DOWN, 0);
 				ChangeDir(target);
-				float f_2 = transform.position.y - 0.5f;
-				Vector3 v_1 = transform.position;
-				float f_1;
-				v_1.y = f_1 = f_2;
-				Vector3 u_1;
-				transform.position = u_1 = v_1;
+				Vector3 v = transform.position;
+				v.y -= 0.5f;
+				transform.position = v;
 				target = down_target;
 				Debug.Log("ANGEL STOP 2");
 				state = STATE.DOWN;
@@ -172,12 +158,9 @@ public class NorvezoGodness : Norvezo {
 		gameObject.layer = 0;
 		ChangeDir(appear_target);
 		float z = GetZ();
-		float z2 = z;
 		Vector3 v = transform.position;
-		float f_1;
-		v.z = f_1 = z2;
-		Vector3 u;
-		transform.position = u = v;
+		v.z = z;
+		transform.position = v;
 		target = appear_target;
 		appear = true;
 	}

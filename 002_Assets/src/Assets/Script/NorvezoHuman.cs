@@ -15,12 +15,9 @@ public class NorvezoHuman : Norvezo {
 				transform.renderer.material.mainTexture = Textures.norvezo_oth_1_down;
 				ChangeScale(SCALE.DOWN);
 				ChangeDir(target);
-				float f = transform.position.y - 0.5f;
 				Vector3 v = transform.position;
-				float f_1;
-				v.y = f_1 = f;
-				Vector3 u;
-				transform.position = u = v;
+				v.y -= 0.5f;
+				transform.position = v;
 			}
 		}else{
 			if(transform.position==target && state!=STATE.DOWN){
@@ -28,12 +25,9 @@ public class NorvezoHuman : Norvezo {
 				transform.renderer.material.mainTexture = Textures.norvezo_oth_1_down;
 				ChangeScale(SCALE.DOWN);
 				ChangeDir(target);
-				float f_2 = transform.position.y - 0.5f;
-				Vector3 v_1 = transform.position;
-				float f_1;
-				v_1.y = f_1 = f_2;
-				Vector3 u_1;
-				transform.position = u_1 = v_1;
+				Vector3 v = transform.position;
+				v.y -= 0.5f;
+				transform.position = v;
 			}
 		}
 	}

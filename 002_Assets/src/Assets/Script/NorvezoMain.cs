@@ -705,8 +705,7 @@ public class NorvezoMain : Norvezo {
 			else		 speech.transform.position	= Vector3.MoveTowards( speech.transform.position, target, speed * 10 * Time.deltaTime );
 			float	z	= transform.position.z - 1f;
 			transform.position	= new Vector3( transform.position.x, transform.position.y, z );
-			float	f	= z;
-			speech.transform.position	= new Vector3( speech.transform.position.x, speech.transform.position.y, f );
+			speech.transform.position	= new Vector3( speech.transform.position.x, speech.transform.position.y, z );
 		}
 	}
 	
