@@ -52,7 +52,7 @@ public class Size {
 
 
 		// サンプルを元にしたサイズ比率
-		float sample_ratio = rw / (float)SAMPLE_WIDTH;
+		float sample_ratio = rw / SAMPLE_WIDTH;
 		
 		
 		// 横：縦の比率
@@ -62,10 +62,10 @@ public class Size {
 		// gui画面の幅、高さを補正値を元に計算（物理サイズに対しての比率も計算）
 		float gui_w;
 		if(Screen.orientation == ScreenOrientation.Portrait) {
-			gui_w= (float)Screen.width * sample_ratio;
+			gui_w= Screen.width * sample_ratio;
 		}
 		else {
-			gui_w= (float)Screen.height * sample_ratio;
+			gui_w= Screen.height * sample_ratio;
 		}
 		
 		float gui_h= gui_w * two_rate;
@@ -79,7 +79,7 @@ public class Size {
 
 
 		// サンプルを元にしたサイズ比率
-		float sample_ratio = rh / (float)SAMPLE_HEIGHT;
+		float sample_ratio = rh / SAMPLE_HEIGHT;
 
 		
 		// 横：縦の比率
@@ -89,10 +89,10 @@ public class Size {
 		// gui画面の幅、高さを補正値を元に計算（物理サイズに対しての比率も計算）
 		float gui_h;
 		if(Screen.orientation == ScreenOrientation.Portrait) {
-			gui_h= (float)Screen.height * sample_ratio;
+			gui_h= Screen.height * sample_ratio;
 		}
 		else {
-			gui_h= (float)Screen.width * sample_ratio;
+			gui_h= Screen.width * sample_ratio;
 		}
 
 		float gui_w= gui_h * two_rate;
