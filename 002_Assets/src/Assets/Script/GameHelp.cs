@@ -25,8 +25,8 @@ public class GameHelp : MonoBehaviour
 		{
 			if (Input.GetMouseButtonUp(0))
 			{
-				Vector3 am_pos = new Vector3(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-				if (GuiResources.help_next.rect.Contains(am_pos))
+				Vector3 pos = new Vector3(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+				if (GuiResources.help_next.rect.Contains(pos))
 				{
 					page++;
 					if (page == HELP_PAGE_MAX) Close();
@@ -41,8 +41,8 @@ public class GameHelp : MonoBehaviour
 			}
 			else if (Input.GetMouseButtonDown(0))
 			{
-				Vector3 am_pos = new Vector3(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
-				if (GuiResources.help_next.rect.Contains(am_pos))
+				Vector3 pos = new Vector3(Input.mousePosition.x, Screen.height - Input.mousePosition.y);
+				if (GuiResources.help_next.rect.Contains(pos))
 					game_main.m.audio.Play();
 			}
 		}

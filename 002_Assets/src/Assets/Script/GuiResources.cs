@@ -1054,32 +1054,32 @@ public static class GuiResources {
             GetAlbumNorvezo ( 0 , 2 );
         } else if ( no == 1) {
             size = Size.GetRectByWidth( 143 , 89 );
-            _y = _y = album_bg.rect.yMin + album_bg.rect.height * 0.24f;
+            _y = album_bg.rect.yMin + album_bg.rect.height * 0.24f;
             _x = album_bg.rect.xMin + album_bg.rect.width * 0.29f;
             GetAlbumNorvezo ( 1 , 3 );
         } else if ( no == 2) {
             size = Size.GetRectByWidth( 55.38f , 52.54f );
-            _y = _y = album_bg.rect.yMin + album_bg.rect.height * 0.33f;
+            _y = album_bg.rect.yMin + album_bg.rect.height * 0.33f;
             _x = album_bg.rect.xMin + album_bg.rect.width * 0.45f;
             GetAlbumNorvezo ( 0 , 7 );
         } else if ( no == 3) {
             size = Size.GetRectByWidth( 213 , 73 );
-            _y = _y = album_bg.rect.yMin + album_bg.rect.height * 0.4f;
+            _y = album_bg.rect.yMin + album_bg.rect.height * 0.4f;
             _x = album_bg.rect.xMin + album_bg.rect.width * 0.21f;
             GetAlbumNorvezo ( 1 , 1 );
         } else if ( no == 4) {
             size = Size.GetRectByWidth( 87.75f , 36.75f );
-            _y = _y = album_bg.rect.yMin + album_bg.rect.height * 0.33f;
+            _y = album_bg.rect.yMin + album_bg.rect.height * 0.33f;
             _x = album_bg.rect.xMin + album_bg.rect.width * 0.32f;
             GetAlbumNorvezo ( 3 , 1 );
         } else if ( no == 5) {
             size = Size.GetRectByWidth( 66.75f , 84 );
-            _y = _y = album_bg.rect.yMin + album_bg.rect.height * 0.36f;
+            _y = album_bg.rect.yMin + album_bg.rect.height * 0.36f;
             _x = album_bg.rect.xMin + album_bg.rect.width * 0.39f;
             GetAlbumNorvezo ( 1 , 2 );
         } else if ( no == 6) {
             size = Size.GetRectByWidth( 50.4f , 63.9f );
-            _y = _y = album_bg.rect.yMin + album_bg.rect.height * 0.46f;
+            _y = album_bg.rect.yMin + album_bg.rect.height * 0.46f;
             _x = album_bg.rect.xMin + album_bg.rect.width * 0.34f;
             GetAlbumNorvezo ( 0 , 6 );
         } else if ( no == 7) {
@@ -1091,16 +1091,16 @@ public static class GuiResources {
                 size.w , size.h
             );
             size = Size.GetRectByWidth( 256 , 106 );
-            _y = _y = album_bg.rect.yMin + album_bg.rect.height * 0.25f;
+            _y = album_bg.rect.yMin + album_bg.rect.height * 0.25f;
             _x = album_bg.rect.xMin + album_bg.rect.width * 0.15f;
         } else if ( no == 8) {
             size = Size.GetRectByWidth( 212f , 109.6f );
-            _y = _y = album_bg.rect.yMin + album_bg.rect.height * 0.3f;
+            _y = album_bg.rect.yMin + album_bg.rect.height * 0.3f;
             _x = album_bg.rect.xMin + album_bg.rect.width * 0.2f;
             GetAlbumNorvezo ( 0 , 4 );
         } else if ( no == 9) {
             size = Size.GetRectByWidth( 113.23f , 140.7f );
-            _y = _y = album_bg.rect.yMin + album_bg.rect.height * 0.33f;
+            _y = album_bg.rect.yMin + album_bg.rect.height * 0.33f;
             _x = album_bg.rect.xMin + album_bg.rect.width * 0.34f;
             GetAlbumNorvezo ( 2 , 2 );
         }

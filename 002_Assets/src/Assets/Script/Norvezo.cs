@@ -190,12 +190,12 @@ public class Norvezo : MonoBehaviour {
         }
 
     }
-    public virtual void GetStayTexture(Transform t, int bo) {
+    public virtual void GetStayTexture(Transform t, int speed) {
         stay_count++;
 
         if (Textures.norvezo_stay_2 != null) {
             if (stay_count < 50 || (level == 7 && stay_count < 30)) {
-                if (stay_count / bo % 2 == 0) {
+                if (stay_count / speed % 2 == 0) {
                     t.renderer.material.mainTexture = Textures.norvezo_stay_1;
                 } else {
                     t.renderer.material.mainTexture = Textures.norvezo_stay_2;
@@ -211,13 +211,13 @@ public class Norvezo : MonoBehaviour {
     public virtual void MoveSpeech(int speed, bool force) { //speed…滑走速度(通常は10が停止中は(10,false))、forceは強制表示のとき(true)
 
     }
-    public virtual IEnumerator ChangeTarget(object force) {
+    public virtual IEnumerator ChangeTarget(bool force) {
         state = STATE.STAY;
 
         if (running) {
             ChangeNorvezo(state, transform.position);
             if (speech != null) Textures.ChangeSpeech(speech.transform.GetChild(0).gameObject, state);
-            if (!(bool)force) yield return new WaitForSeconds(Random.Range(MIN_TIME, MAX_TIME)); //強制移動でない場合は軽く待機する
+            if (!force) yield return new WaitForSeconds(Random.Range(MIN_TIME, MAX_TIME)); //強制移動でない場合は軽く待機する
         }
 
         if (running && state != STATE.DOWN && state != STATE.ATTACK && state != STATE.LEVEL_UP

@@ -90,8 +90,8 @@ public class NorvezoGod : NorvezoMain {
 	
 	public override void GetWalkTexture(Transform t){
 		walk_count++;
-		int x = 8;
-		if((walk_count / x)%2==0) t.renderer.material.mainTexture = Textures.norvezo_oth_1_walk_1;
+		int speed = 8;
+		if((walk_count / speed)%2==0) t.renderer.material.mainTexture = Textures.norvezo_oth_1_walk_1;
 		else                      t.renderer.material.mainTexture = Textures.norvezo_oth_1_walk_2;
 	}
 	

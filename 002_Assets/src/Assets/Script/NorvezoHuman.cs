@@ -34,9 +34,9 @@ public class NorvezoHuman : Norvezo {
 	
 	public override void GetWalkTexture(Transform t){
 		walk_count++;
-		int x = 5;
-		if(level==6)x = 3;
-		if((walk_count / x)%2==0) t.renderer.material.mainTexture = Textures.norvezo_oth_1_walk_1;
+		int speed = 5;
+		if(level==6)speed = 3;
+		if((walk_count / speed)%2==0) t.renderer.material.mainTexture = Textures.norvezo_oth_1_walk_1;
 		else                      t.renderer.material.mainTexture = Textures.norvezo_oth_1_walk_2;
 	}
 	

@@ -68,11 +68,11 @@ public class NorvezoMain : Norvezo {
 		// ラストでみゅーてっくすカオスが出てくる
 		if ( level == Data.LAST_CHAOS && last_chaos_count < LAST_CHAOS_MAX ) {
 			if ( last_chaos_time == 100 ) {
-				NorvezoMain al	= Instantiate( this, transform.position, transform.rotation ) as NorvezoMain;
-				al.Run();
-				al.chaos_sub	= true;
-				al.transform.parent	= transform.parent;
-				al.last_chaos_time	= 0;
+				NorvezoMain chaos	= Instantiate( this, transform.position, transform.rotation ) as NorvezoMain;
+				chaos.Run();
+				chaos.chaos_sub	= true;
+				chaos.transform.parent	= transform.parent;
+				chaos.last_chaos_time	= 0;
 				last_chaos_time		= 0;
 				last_chaos_count++;
 			}
@@ -97,7 +97,7 @@ public class NorvezoMain : Norvezo {
 		if ( transform.renderer.material.mainTexture != Textures.norvezo_attack_2 &&
 					transform.renderer.material.mainTexture != Textures.norvezo_attack_2 ) {
 			Textures.ChangeSpeech( speech.transform.GetChild( 0 ).gameObject, state );
-			Norvezo	kun	= this.current_food;
+			Norvezo	food	= this.current_food;
 			Textures.ChangeSpeech( speech.transform.GetChild( 0 ).gameObject, state );
 			// こりゃ！
 			if ( Textures.norvezo_attack_2 ) {
@@ -129,7 +129,7 @@ public class NorvezoMain : Norvezo {
 					norvezo_se.transform.renderer.material.mainTexture	= Textures.norvezo_se_none;
 			}
 			ChangeDir( target );
-			kun.Damage();
+			food.Damage();
 			yield return new WaitForSeconds( 1 );
 			if ( current_food == null ) {
 				StartCoroutine(	ChangeTarget( true ));

@@ -58,8 +58,8 @@ public class NorvezoMukade : Norvezo {
     public override void GetWalkTexture(Transform t) {
         //ﾃｸｽﾁｬ
         walk_count++;
-        int n = 7;
-        if ((walk_count/n) % 2 == 0) {
+        int speed = 7;
+        if ((walk_count/speed) % 2 == 0) {
             t.renderer.material.mainTexture = Textures.norvezo_oth_1_walk_1;
         } else {
             t.renderer.material.mainTexture = Textures.norvezo_oth_1_walk_2;
