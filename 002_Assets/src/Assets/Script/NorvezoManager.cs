@@ -95,8 +95,8 @@ public class NorvezoManager : MonoBehaviour
 		running = true;
 		
 		Textures.StartNorvezo(Data.level);
-		norvezo.@Run();
-		norvezo.@Enable(true);
+		norvezo.Run();
+		norvezo.Enable(true);
 		
 		if (Data.level != Data.LAST_CHAOS)
 		{
@@ -119,7 +119,7 @@ public class NorvezoManager : MonoBehaviour
 				}
 				
 				foods[i].food_id = i;
-				foods[i].@Stop();
+				foods[i].Stop();
 				
 				str = PlayerPrefs.GetString((".FOOD_CHARGE_LIMIT_" + i));
 				if (str != string.Empty)
@@ -149,7 +149,7 @@ public class NorvezoManager : MonoBehaviour
 					god_state[i] = FOOD_STATE.CHARGE;
 				}
 				
-				norvezo_god[i].@Stop();
+				norvezo_god[i].Stop();
 				
 				str = PlayerPrefs.GetString((".GOD_CHARGE_LIMIT_" + i));
 				if (str != string.Empty)
@@ -169,7 +169,7 @@ public class NorvezoManager : MonoBehaviour
 		
 		if (Data.level == 10)
 		{
-			godness.@Run();
+			godness.Run();
 		}
 		
 		if ((Data.level == 10 && Data.god_enable == Data.YES && Data.god_hp == 0))
@@ -200,8 +200,8 @@ public class NorvezoManager : MonoBehaviour
 			{
 				if (10 == UnityEngine.Random.Range(0, 300))
 				{
-					norvezo.@Beam();
-					StartCoroutine(godness.@Beam());
+					norvezo.Beam();
+					StartCoroutine(godness.Beam());
 				}
 			}
 			
@@ -229,8 +229,8 @@ public class NorvezoManager : MonoBehaviour
 							
 							down_count[i] = 0;
 							
-							foods[i].@ScreenOut();
-							foods[i].@Run();
+							foods[i].ScreenOut();
+							foods[i].Run();
 							
 							break;
 						}
@@ -241,14 +241,14 @@ public class NorvezoManager : MonoBehaviour
 						
 						if (down_count[i] >= RESTORE_MAX && foods[i].state != Norvezo.STATE.MIX)
 						{
-							foods[i].@Stop();
+							foods[i].Stop();
 							
 							food_state[i] = FOOD_STATE.ENABLE;
 							
 							down_count[i] = 0;
 							
-							foods[i].@ScreenOut();
-							foods[i].@Run();
+							foods[i].ScreenOut();
+							foods[i].Run();
 						}
 					}
 				}
@@ -267,7 +267,7 @@ public class NorvezoManager : MonoBehaviour
 							
 							down_count[i] = 0;
 							
-							norvezo_god[i].@Run();
+							norvezo_god[i].Run();
 
 							break;
 						}
@@ -287,7 +287,7 @@ public class NorvezoManager : MonoBehaviour
 							{
 								angel_state[i] = FOOD_STATE.ENABLE;
 								angel_down_count[i] = 0;
-								norvezo_angel[i].@Run();
+								norvezo_angel[i].Run();
 								
 								break;
 							}
@@ -300,12 +300,12 @@ public class NorvezoManager : MonoBehaviour
 							{
 								if (norvezo_angel[i].state != Norvezo.STATE.MIX)
 								{
-									norvezo_angel[i].@Stop();
+									norvezo_angel[i].Stop();
 									
 									angel_state[i] = FOOD_STATE.ENABLE;
 									angel_down_count[i] = 0;
 									
-									norvezo_angel[i].@Run();
+									norvezo_angel[i].Run();
 								}
 							}
 						}
@@ -326,7 +326,7 @@ public class NorvezoManager : MonoBehaviour
 							
 							human_down_count[i] = 0;
 							
-							human[i].@Run();
+							human[i].Run();
 							
 							break;
 						}
@@ -339,13 +339,13 @@ public class NorvezoManager : MonoBehaviour
 						{
 							if (human[i].state != Norvezo.STATE.MIX)
 							{
-								human[i].@Stop();
+								human[i].Stop();
 								
 								human_state[i] = FOOD_STATE.ENABLE;
 								
 								human_down_count[i] = 0;
 								
-								human[i].@Run();
+								human[i].Run();
 							}
 						}
 					}
@@ -376,7 +376,7 @@ public class NorvezoManager : MonoBehaviour
 				angel_state[i] = FOOD_STATE.CHARGE;
 			}
 			
-			norvezo_angel[i].@Stop();
+			norvezo_angel[i].Stop();
 			
 			str = PlayerPrefs.GetString((".ANGEL_CHARGE_LIMIT_" + i));
 			if (str != string.Empty)
@@ -391,7 +391,7 @@ public class NorvezoManager : MonoBehaviour
 		int i = 0;
 		for (i = 0; i < norvezo_angel.Length; i++)
 		{
-			norvezo_angel[i].@Stop();
+			norvezo_angel[i].Stop();
 			norvezo_angel[i].transform.gameObject.SetActive(false);
 		}
 	}
@@ -427,7 +427,7 @@ public class NorvezoManager : MonoBehaviour
 				}
 			}
 			
-			human[i].@Stop();
+			human[i].Stop();
 			
 			str = PlayerPrefs.GetString((".HUMAN_CHARGE_LIMIT_" + i));
 			if (str != string.Empty)
@@ -442,7 +442,7 @@ public class NorvezoManager : MonoBehaviour
 		int i = 0;
 		for (i = 0; i < human.Length; i++)
 		{
-			human[i].@Stop();
+			human[i].Stop();
 			human[i].transform.gameObject.SetActive(false);
 		}
 	}
@@ -452,7 +452,7 @@ public class NorvezoManager : MonoBehaviour
 		int i = 0;
 		for (i = 0; i < foods.Length; i++)
 		{
-			foods[i].@Stop();
+			foods[i].Stop();
 			foods[i].transform.gameObject.SetActive(false);
 		}
 	}
@@ -479,7 +479,7 @@ public class NorvezoManager : MonoBehaviour
 							
 							if (norvezo_god[index].state != Norvezo.STATE.ATTACK)
 							{
-								if (norvezo_god[index].@Attack(foods[i]))
+								if (norvezo_god[index].Attack(foods[i]))
 								{
 									return true;
 								}
@@ -488,7 +488,7 @@ public class NorvezoManager : MonoBehaviour
 					}
 					else
 					{
-						if (norvezo.@Attack(foods[i]))
+						if (norvezo.Attack(foods[i]))
 						{
 							return true;
 						}
@@ -498,7 +498,7 @@ public class NorvezoManager : MonoBehaviour
 				{
 					if (Data.level != 7 || Data.level_8_plus == 0)
 					{
-						if (norvezo.@Mix(foods[i]))
+						if (norvezo.Mix(foods[i]))
 						{
 							return true;
 						}
@@ -523,7 +523,7 @@ public class NorvezoManager : MonoBehaviour
 						index = 1;
 					}
 					
-					if (norvezo_god[index].@Attack(food_god))
+					if (norvezo_god[index].Attack(food_god))
 					{
 						return true;
 					}
@@ -537,7 +537,7 @@ public class NorvezoManager : MonoBehaviour
 			{
 				if (norvezo_god[i].transform.gameObject == food.gameObject)
 				{
-					if (norvezo.@Mix(norvezo_god[i]))
+					if (norvezo.Mix(norvezo_god[i]))
 					{
 						return true;
 					}
@@ -551,14 +551,14 @@ public class NorvezoManager : MonoBehaviour
 				{
 					if (angel_state[i] == FOOD_STATE.ENABLE)
 					{
-						if (norvezo.@Attack(norvezo_angel[i]))
+						if (norvezo.Attack(norvezo_angel[i]))
 						{
 							return true;
 						}
 					}
 					else if (angel_state[i] == FOOD_STATE.DOWN)
 					{
-						if (norvezo.@Mix(norvezo_angel[i]))
+						if (norvezo.Mix(norvezo_angel[i]))
 						{
 							return true;
 						}
@@ -572,14 +572,14 @@ public class NorvezoManager : MonoBehaviour
 			{
 				if (godness.state == Norvezo.STATE.DOWN)
 				{
-					if (norvezo.@Mix(godness))
+					if (norvezo.Mix(godness))
 					{
 						return true;
 					}
 				}
 				else if (Data.power == Data.POWER_MAX && Data.god_hp > 0 && !godness.appear)
 				{
-					StartCoroutine(norvezo.@PowerBeam());
+					StartCoroutine(norvezo.PowerBeam());
 				}
 			}
 			else
@@ -591,14 +591,14 @@ public class NorvezoManager : MonoBehaviour
 					{
 						if (human_state[i] == FOOD_STATE.ENABLE)
 						{
-							if (norvezo.@Attack(human[i]))
+							if (norvezo.Attack(human[i]))
 							{
 								return true;
 							}
 						}
 						else if (human_state[i] == FOOD_STATE.DOWN)
 						{
-							if (norvezo.@Mix(human[i]))
+							if (norvezo.Mix(human[i]))
 							{
 								return true;
 							}
@@ -636,7 +636,7 @@ public class NorvezoManager : MonoBehaviour
 			int norvezo_type = Data.norvezo_type;
 			Data.UpdateExp(exp);
 			
-			StartCoroutine(norvezo.@LevelUp(norvezo_type));
+			StartCoroutine(norvezo.LevelUp(norvezo_type));
 		}
 		else
 		{
@@ -702,7 +702,7 @@ public class NorvezoManager : MonoBehaviour
 		PlayerPrefs.SetString((".FOOD_CHARGE_LIMIT_" + index), food_limit[index].ToString());
 		PlayerPrefs.Save();
 		
-		foods[index].@Stop();
+		foods[index].Stop();
 	}
 	
 	public virtual void Down (int index)
@@ -734,7 +734,7 @@ public class NorvezoManager : MonoBehaviour
 		PlayerPrefs.SetString((".GOD_CHARGE_LIMIT_" + index), god_limit[index].ToString());
 		PlayerPrefs.Save();
 		
-		norvezo_god[index].@Stop();
+		norvezo_god[index].Stop();
 	}
 	
 	public virtual void ChargeAngel (int index, int charge_max)
@@ -748,7 +748,7 @@ public class NorvezoManager : MonoBehaviour
 		PlayerPrefs.SetString((".ANGEL_CHARGE_LIMIT_" + index), angel_limit[index].ToString());
 		PlayerPrefs.Save();
 		
-		norvezo_angel[index].@Stop();
+		norvezo_angel[index].Stop();
 	}
 	
 	public virtual void ChargeHuman (int index, int charge_max)
@@ -762,7 +762,7 @@ public class NorvezoManager : MonoBehaviour
 		PlayerPrefs.SetString((".HUMAN_CHARGE_LIMIT_" + index), human_limit[index].ToString());
 		PlayerPrefs.Save();
 		
-		human[index].@Stop();
+		human[index].Stop();
 	}
 	
 	public virtual Norvezo GetDownNorvezo ()
@@ -785,11 +785,11 @@ public class NorvezoManager : MonoBehaviour
 		{
 			if (enable && food_state[i] == FOOD_STATE.ENABLE)
 			{
-				foods[i].@Run();
+				foods[i].Run();
 			}
 			else
 			{
-				foods[i].@Stop();
+				foods[i].Stop();
 			}
 		}
 	}
