@@ -166,7 +166,7 @@ public class Norvezo : MonoBehaviour {
         walk_count++;
         int speed = 5;
         if (level == 6) speed = 3; //ヒツジの場合はスピードアップ
-        if (level == 12) speed = 20; //ハードマンは極端に遅く
+        if (level == Data.LAST_CHAOS) speed = 20; //ハードマンは極端に遅く
         if (walk_count / speed % 2 == 0) {
             if (food_id == -1) {
                 if (level == 7 || level == 8) { //カニとオニは停止画像を呼び出す
