@@ -14,7 +14,9 @@ public class PlayTests
 		g.Until(() => food.state == Norvezo.STATE.MOVE);
 		g.Tap(food);
 		Assert.Equal(Norvezo.STATE.ATTACK, g.norvezo.state);
-		g.Until(() => food.state == Norvezo.STATE.DOWN);
+		float y = 0;
+		g.Until(() => { if (food.state == Norvezo.STATE.DOWN) return true; y = food.transform.position.y; return false; });
+		Assert.InRange(y - food.transform.position.y, 0.45f, 0.5f);
 		Assert.Equal(FOOD_STATE.DOWN, g.am.food_state[0]);
 		g.Eat(food);
 		g.Until(() => g.am.food_state[0] == FOOD_STATE.CHARGE);
@@ -45,11 +47,18 @@ public class PlayTests
 		Assert.Equal(0, GuiResources.energy_num.next_number);
 		Assert.Equal(Data.LEVEL_EXP[7], GuiResources.energy_num.MAX);
 		Assert.True(g.norvezo.speech.activeSelf);
+		g.Frames(1);
+		Assert.Equal(g.norvezo.GetZ() - 1, g.norvezo.speech.transform.position.z, 3);
+		Assert.Equal(g.norvezo.GetZ(), g.norvezo.transform.position.z, 3);
 	}
 
 	[Fact]
 	public void AtLevel7TheGodsAppearAndHitTheMainAlpacaUntilItBecomesLevel8()
 	{
+		var crab = new Game().Save((".NORVEZO_LEVEL", 7)).Start("--help");
+		crab.Until(() => crab.norvezo.state == Norvezo.STATE.STAY && crab.norvezo.stay_count == 41);
+		Assert.Same(Textures.norvezo_stay_1, crab.norvezo.renderer.material.mainTexture);
+
 		var g = new Game().Save(Foods()).Save((".NORVEZO_LEVEL", 7), (".NORVEZO_EXP", 597)).Start("--help");
 		g.Eat(g.am.foods[0]);
 		g.Until(() => Data.level_8_plus == 1);
@@ -80,6 +89,14 @@ public class PlayTests
 		g.Until(() => g.am.god_state[0] == FOOD_STATE.CHARGE);
 		Assert.Equal(570 + Data.GOD_EXP, Data.exp);
 		Assert.False(god.renderer.enabled);
+		g.Until(() => g.norvezo.state == Norvezo.STATE.MOVE && g.am.foods[0].state == Norvezo.STATE.MOVE);
+		g.Tap(g.am.foods[0]);
+		g.Until(() => g.am.food_state[0] == FOOD_STATE.DOWN);
+		g.am.god_time[0] -= g.am.god_limit[0];
+		int down = g.am.down_count[0];
+		g.Frames(1);
+		Assert.Equal(FOOD_STATE.ENABLE, g.am.god_state[0]);
+		Assert.Equal(down + 1, g.am.down_count[0]);
 
 		g.Until(() => g.norvezo.state == Norvezo.STATE.MOVE && g.am.norvezo_god[1].state == Norvezo.STATE.MOVE);
 		g.Tap(g.am.norvezo_god[1]);

@@ -29,9 +29,17 @@ public class ScreenTests
 		Assert.Equal(Data.LEVEL_MAX - 1, book.page);
 		g.Tap(GuiResources.book_b_next);
 		Assert.Equal(Data.LAST_GOD, book.page);
+		g.Tap(GuiResources.book_b_prev);
 		g.Tap(GuiResources.book_to);
 		Assert.Equal(1, book.book_type);
 		Assert.True(g.Drawn("img/a_book/book_rare_class") && g.Drawn("img/a_book/book_desc_rare_1_cond"));
+		for (int page = 1; page < Data.RARE_MAX; page++) g.Tap(GuiResources.book_b_next);
+		g.main.m.audio.Stop();
+		g.Tap(GuiResources.book_b_next);
+		Assert.Equal(Data.RARE_MAX - 1, book.page);
+		Assert.False(g.main.m.audio.isPlaying);
+		g.Tap(GuiResources.book_to);
+		Assert.Equal(Data.LEVEL_MAX - 1, book.page);
 		g.Tap(GuiResources.book_b_back);
 		Assert.Null(g.main.book);
 		Assert.True(g.main.running);

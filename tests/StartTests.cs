@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -34,6 +35,8 @@ public class StartTests
 		var g = new Game().Start();
 		Assert.True(g.Drawn("img/a_help/help_1"));
 		Assert.False(g.main.running);
+		g.Until(() => GuiResources.help_next.count > 1.8f);
+		Assert.InRange(UnityStandIn.Player.Draws.Single(d => d.texture == Textures.next).color.a, 0, 0.45f);
 		for (int page = 2; page <= 7; page++)
 		{
 			g.Tap(GuiResources.help_next);

@@ -94,6 +94,7 @@ public class Book : MonoBehaviour {
                             page = page_prev;
                             page_prev = tmp;
                         } else {
+                            page_prev = page;
                             page = 0;
                         }
                         first_to_click  = false;
@@ -116,7 +117,9 @@ public class Book : MonoBehaviour {
                     if(page > 0) game_main.PlayClick();
                 //次のﾍﾟｰｼﾞ
                 } else if(GuiResources.book_b_next.rect.Contains(mp)) {
-                    if(page != (Data.LEVEL_ALL_MAX - 1)) {
+                    if(book_type != 0) {
+                        if(page + 1 < Data.RARE_MAX) game_main.PlayClick();
+                    } else if(page != (Data.LEVEL_ALL_MAX - 1)) {
                         if(page < Data.level || Data.game_turn > 0) game_main.PlayClick();
                     }
                 //変更

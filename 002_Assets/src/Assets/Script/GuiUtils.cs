@@ -91,7 +91,7 @@ public class GuiUtils {
 			this.change_color= new Color(1.0f,1.0f,1.0f,1.0f);
 		}
 		else {
-			this.change_color= new Color(1.0f,1.0f,1.0f,3-sa);
+			this.change_color= new Color(1.0f,1.0f,1.0f,(2-sa)*2);
 		}
 		this.count+= 0.008f;
 

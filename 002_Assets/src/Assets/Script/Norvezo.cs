@@ -194,7 +194,7 @@ public class Norvezo : MonoBehaviour {
         stay_count++;
 
         if (Textures.norvezo_stay_2 != null) {
-            if (stay_count < 50 || (level == 7 && stay_count < 30)) {
+            if ((level != 7 && stay_count < 50) || (level == 7 && stay_count < 30)) {
                 if (stay_count / speed % 2 == 0) {
                     t.renderer.material.mainTexture = Textures.norvezo_stay_1;
                 } else {
@@ -264,7 +264,6 @@ public class Norvezo : MonoBehaviour {
                 break;
             case SCALE.DOWN:
                 transform.localScale = am.scale_down;
-                transform.position = new Vector3(transform.position.x, transform.position.y - 0.5f, transform.position.z); //移動量はスケールの2分の1-ちょっと移動させたい
                 break;
             default:
                 break;

@@ -704,7 +704,6 @@ public class NorvezoMain : Norvezo {
 			if ( force ) speech.transform.position	= target;
 			else		 speech.transform.position	= Vector3.MoveTowards( speech.transform.position, target, speed * 10 * Time.deltaTime );
 			float	z	= transform.position.z - 1f;
-			transform.position	= new Vector3( transform.position.x, transform.position.y, z );
 			speech.transform.position	= new Vector3( speech.transform.position.x, speech.transform.position.y, z );
 		}
 	}

@@ -265,8 +265,6 @@ public class NorvezoManager : MonoBehaviour
 						{
 							god_state[i] = FOOD_STATE.ENABLE;
 							
-							down_count[i] = 0;
-							
 							norvezo_god[i].Run();
 
 							break;
